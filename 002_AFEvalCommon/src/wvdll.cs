@@ -892,11 +892,12 @@ string revision
                 {
                     // DUTInfo.pWvChannelData is set to this buffer, which is freed in finally.
                     // After the call it points to released memory and must not be dereferenced.
-                    Marshal.StructureToPtr(ChannelData, Channelptr, true);
+                    // The buffers are fresh, so there is no old structure in them to delete.
+                    Marshal.StructureToPtr(ChannelData, Channelptr, false);
                     DUTInfo.pWvChannelData = Channelptr;
-                    Marshal.StructureToPtr(DUTInfo, dutiptr, true);
+                    Marshal.StructureToPtr(DUTInfo, dutiptr, false);
 
-                    Marshal.StructureToPtr(DUTVersion, versionptr, true);
+                    Marshal.StructureToPtr(DUTVersion, versionptr, false);
                     wv5cmdok = WvBoardReadDUTInfo(boardIndex, dutIndex, dutiptr, versionptr);
                     WvDUTInfo dutcopy = (WvDUTInfo)Marshal.PtrToStructure(dutiptr, typeof(WvDUTInfo));
                     DUTInfo = dutcopy;
@@ -1087,6 +1088,8 @@ string revision
         public static bool ReadData(ref int[] DataBuffer, int SampleCount, int NumChannels)
         {
             bool success = true;
+            // Only a capture that runs in this call can mark the data valid.
+            DataValid = false;
             // The unmanaged buffer is sized in bytes as samples times channels times 4. For
             // example, 8192 samples on 2 channels gives 65536 bytes. It is freed in the finally
             // block on every path.
@@ -1129,8 +1132,7 @@ string revision
                     }
                 }
 
-                // DataValid is a static flag that persists between calls. If CheckWV5InUse fails,
-                // no capture runs this time and the flag still holds the previous call's result.
+                // If CheckWV5InUse fails, no capture runs and DataValid stays false.
                 if (DataValid)
                     Marshal.Copy(allocPtr, DataBuffer, 0, SampleCount * NumChannels);
                 else
