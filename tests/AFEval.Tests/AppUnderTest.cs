@@ -73,6 +73,23 @@ namespace AFEval.Tests
             WaitForSearch();
         }
 
+        /// <summary>A hardware folder with a capture board and no DUT board on it.</summary>
+        public static string BoardWithoutDevice()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "afeval-no-dut-" + Guid.NewGuid());
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "boards.txt"), "WV 5 Data Capture Board\n");
+            File.Copy(Path.Combine(Hardware, "cypress.eeprom"), Path.Combine(folder, "cypress.eeprom"));
+            return folder;
+        }
+
+        /// <summary>The samples of the stand-in hardware's capture.txt.</summary>
+        public static int[] CaptureSamples()
+        {
+            return File.ReadAllText(Path.Combine(Hardware, "capture.txt"))
+                .Split((char[])null, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToArray();
+        }
+
         [DllImport("libc")]
         private static extern int setenv(string name, string value, int overwrite);
 

@@ -117,8 +117,7 @@ namespace AFEval.Tests
                 AFEvalForm.RegMapForm.ReadButtonPerformClick();
                 Assert.Equal(new[] { "22", "100", "2", "88", "9" }, Values());
 
-                int[] samples = File.ReadAllText(Path.Combine(AppUnderTest.Hardware, "capture.txt"))
-                    .Split((char[])null, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToArray();
+                int[] samples = AppUnderTest.CaptureSamples();
                 Scope scope = app.Find<Scope>("scope");
                 app.Find<Button>("captureButton").PerformClick();
                 Waveform captured = scope.Plots[0];
@@ -138,10 +137,7 @@ namespace AFEval.Tests
         [Fact]
         public void SearchWithABoardWithoutADeviceBoardFails()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "afeval-no-dut-" + Guid.NewGuid());
-            Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "boards.txt"), "WV 5 Data Capture Board\n");
-            File.Copy(Path.Combine(AppUnderTest.Hardware, "cypress.eeprom"), Path.Combine(folder, "cypress.eeprom"));
+            string folder = AppUnderTest.BoardWithoutDevice();
             try
             {
                 using (AppUnderTest app = new AppUnderTest(folder))

@@ -9,15 +9,6 @@ namespace AFEval.Tests
     [Collection("App")]
     public class WvdllTests
     {
-        private static string BoardWithoutDevice()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "afeval-no-dut-" + Guid.NewGuid());
-            Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "boards.txt"), "WV 5 Data Capture Board\n");
-            File.Copy(Path.Combine(AppUnderTest.Hardware, "cypress.eeprom"), Path.Combine(folder, "cypress.eeprom"));
-            return folder;
-        }
-
         private static void BringUp()
         {
             wvdll.EnableWV5IO = true;
@@ -52,7 +43,7 @@ namespace AFEval.Tests
             Assert.False(wvdll.DiscoverWV5Boards());
             Assert.Equal("Could not find Wavevision 5 Data Capture Board.", wvdll.LastErrorMessage);
 
-            string folder = BoardWithoutDevice();
+            string folder = AppUnderTest.BoardWithoutDevice();
             try
             {
                 AppUnderTest.SetHardware(folder);
@@ -75,8 +66,7 @@ namespace AFEval.Tests
         {
             AppUnderTest.SetHardware(AppUnderTest.Hardware);
             BringUp();
-            int[] samples = File.ReadAllText(Path.Combine(AppUnderTest.Hardware, "capture.txt"))
-                .Split((char[])null, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToArray();
+            int[] samples = AppUnderTest.CaptureSamples();
             int[] buffer = new int[100];
             Assert.True(wvdll.ReadData(ref buffer, 100, 1));
             Assert.Equal(Enumerable.Range(0, 100).Select(i => samples[i % samples.Length]), buffer);
