@@ -37,27 +37,25 @@ namespace WaveVisionHardwareInterface
         {
         }
 
+        /// <summary>The non-blank lines of boards.txt, a line per capture board.</summary>
         private static string[] ReadBoardLines()
         {
             string folder = Environment.GetEnvironmentVariable("WV5_HARDWARE");
             if (string.IsNullOrEmpty(folder) || !File.Exists(Path.Combine(folder, "boards.txt")))
                 return new string[0];
-            return File.ReadAllLines(Path.Combine(folder, "boards.txt"));
+            return Array.FindAll(File.ReadAllLines(Path.Combine(folder, "boards.txt")), line => line.Trim().Length > 0);
         }
 
         public void OpenWVHardware()
         {
             HardwareInfo.BoardInfo.Clear();
             foreach (string line in ReadBoardLines())
-            {
-                if (line.Trim().Length > 0)
-                    HardwareInfo.BoardInfo.Add(new TBoardInfo { Name = line.Split(';')[0].Trim() });
-            }
+                HardwareInfo.BoardInfo.Add(new TBoardInfo { Name = line.Split(';')[0].Trim() });
         }
 
         public void OpenDUTBoards()
         {
-            string[] lines = Array.FindAll(ReadBoardLines(), l => l.Trim().Length > 0);
+            string[] lines = ReadBoardLines();
             for (int board = 0; board < HardwareInfo.BoardInfo.Count && board < lines.Length; board++)
             {
                 string[] names = lines[board].Split(';');
