@@ -67,6 +67,26 @@ namespace AFE1Plugin
             scope.Size = new Size(620, 296);
 
             Controls.AddRange(new Control[] { inputRadio, filterRadio, gainSlider, offsetSlider, modeRadio, captureButton, scope });
+
+            // Mono's data bindings do not carry a new value of a register's row into the other
+            // controls bound to it (.NET's do), so while the panel is open it resets the binding
+            // source of each register that changes.
+            DataTable registers = Global.DeviceDS.Tables["AFERegister"];
+            registers.RowChanged += new DataRowChangeEventHandler(registers_RowChanged);
+            FormClosed += delegate { registers.RowChanged -= registers_RowChanged; };
+        }
+
+        private void registers_RowChanged(object sender, DataRowChangeEventArgs e)
+        {
+            for (int n = 0; n <= 4; n++)
+            {
+                DataRowView register = Global.RegisterBS[0, n].Current as DataRowView;
+                if (register == null || register.Row != e.Row)
+                    continue;
+                Global.RegisterBS[0, n].ResetBindings(false);
+                if (n == 4)
+                    modeRadio.Value = Convert.ToByte(register["value"]);
+            }
         }
 
         private void modeRadio_ValueChanged(object sender, EventArgs e)

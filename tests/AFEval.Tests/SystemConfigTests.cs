@@ -1,7 +1,9 @@
 using System;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using AFEval.Common;
 using Xunit;
@@ -63,14 +65,61 @@ namespace AFEval.Tests
                 Assert.Equal(5, app.Find<DataGridView>("registerGrid").Rows.Count);
 
                 Radio2Bit input = app.Find<Radio2Bit>("inputRadio");
+                Radio3Bit filter = app.Find<Radio3Bit>("filterRadio");
+                Radio4bit mode = app.Find<Radio4bit>("modeRadio");
                 Assert.Equal(2, input.Value);
-                Assert.Equal(5, app.Find<Radio3Bit>("filterRadio").Value);
-                Assert.Equal(5, app.Find<Radio4bit>("modeRadio").Value);
+                Assert.Equal(5, filter.Value);
+                Assert.Equal(5, mode.Value);
                 input.Value = 3;
-                app.Find<Radio4bit>("modeRadio").Value = 8;
                 Assert.Equal("23", Register("CONTROL")["value"]);
+                filter.Value = 2;
+                mode.Value = 8;
+                Assert.Equal("11", Register("CONTROL")["value"]);
                 Assert.Equal("8", Register("MODE")["value"]);
-                Assert.Equal("23", app.Find<DataGridView>("registerGrid").Rows[0].Cells["value"].FormattedValue);
+                Assert.Equal("11", app.Find<DataGridView>("registerGrid").Rows[0].Cells["value"].FormattedValue);
+
+                // A value set in the register table shows in the panel at once.
+                Register("CONTROL")["value"] = "0";
+                Register("MODE")["value"] = "9";
+                Assert.Equal(0, input.Value);
+                Assert.Equal(9, mode.Value);
+                filter.Value = 7;
+                Assert.Equal("28", Register("CONTROL")["value"]);
+            }
+        }
+
+        [DllImport("libc")]
+        private static extern int mkfifo(string path, uint mode);
+
+        [Fact]
+        public void CancelDuringTheSearchEndsReadyForAnOfflineChoice()
+        {
+            // boards.txt is a named pipe, so the search waits on the board list until it is written.
+            string folder = Path.Combine(Path.GetTempPath(), "afeval-held-" + Guid.NewGuid());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                Assert.Equal(0, mkfifo(Path.Combine(folder, "boards.txt"), Convert.ToUInt32("600", 8)));
+                using (AppUnderTest app = new AppUnderTest(null))
+                {
+                    AppUnderTest.SetHardware(folder);
+                    app.Find<Button>("startAsyncButton").PerformClick();
+                    AppUnderTest.Pump(() => app.Text("resultLabel") == "Searching for Wavevision 5 Data Capture Board");
+                    app.Find<Button>("cancelAsyncButton").PerformClick();
+                    // Written by another process: Mono refuses this one a second handle on the pipe.
+                    Process.Start("sh", "-c \"echo 'WV 5 Data Capture Board;AFE1' > '" + folder + "/boards.txt'\"").Dispose();
+                    app.WaitForSearch();
+
+                    Assert.True(app.Find<Button>("okButton").Enabled);
+                    Assert.False(app.Find<Button>("cancelAsyncButton").Enabled);
+                    Assert.True(app.Find<TreeView>("treeView_AvailableDevices").Enabled);
+                    Assert.Equal("", Global.DUT);
+                    Assert.Equal(0, app.Count("AFE1Panel"));
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
             }
         }
 
