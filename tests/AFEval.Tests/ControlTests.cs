@@ -26,10 +26,18 @@ namespace AFEval.Tests
                 Source.DataSource = table;
             }
 
+            /// <summary>
+            /// Setting it resets the binding source, so the bound controls read the new value
+            /// (.NET's bindings do that on the change itself; Mono's don't), as the AFE1 panel does.
+            /// </summary>
             public int Value
             {
                 get { return int.Parse((string)Row["value"]); }
-                set { Row["value"] = value.ToString(); }
+                set
+                {
+                    Row["value"] = value.ToString();
+                    Source.ResetBindings(false);
+                }
             }
         }
 
@@ -39,17 +47,6 @@ namespace AFEval.Tests
             host.Controls.Add(control);
             host.Show();
             return control;
-        }
-
-        /// <summary>
-        /// Reads a changed register into the control's bound boxes. .NET's bindings do this on
-        /// the source's change; Mono's don't, so the tests ask for it.
-        /// </summary>
-        private static void Push(Control control)
-        {
-            foreach (Control child in control.Controls)
-                foreach (Binding binding in child.DataBindings)
-                    binding.ReadValue();
         }
 
         private static RadioButton Button(Control control, int value)
@@ -77,10 +74,10 @@ namespace AFEval.Tests
             Assert.Equal(0x95, register.Value);
             Assert.Equal(2, changes);
 
-            register.Value = 0x94; Push(radio);
+            register.Value = 0x94;
             Assert.True(Button(radio, 1).Checked);
             Assert.Equal(2, changes);
-            register.Value = 0x84; Push(radio);
+            register.Value = 0x84;
             Assert.True(Button(radio, 0).Checked);
             Assert.Equal(3, changes);
 
@@ -110,10 +107,10 @@ namespace AFEval.Tests
             Assert.Equal(0x8D, register.Value);
             Assert.Equal(2, changes);
 
-            register.Value = 0x8C; Push(radio);
+            register.Value = 0x8C;
             Assert.True(Button(radio, 1).Checked);
             Assert.Equal(2, changes);
-            register.Value = 0xBC; Push(radio);
+            register.Value = 0xBC;
             Assert.True(Button(radio, 7).Checked);
             Assert.Equal(3, changes);
 
@@ -143,7 +140,7 @@ namespace AFEval.Tests
             Assert.Equal(0x2AB * 3, slider.PixelValue);
 
             slider.BitWidth = 6;
-            lsb.Value = 0xC5; Push(slider);
+            lsb.Value = 0xC5;
             Assert.Equal(0x05 * 3, slider.PixelValue);
             ((TrackBar)slider.Controls["trackBar_Value"]).Value = 0x2A;
             Assert.Equal(0xEA, lsb.Value);
@@ -159,7 +156,7 @@ namespace AFEval.Tests
             slider.DataRegBS = register.Source;
             Assert.Equal(120, slider.SliderValue);
 
-            register.Value = 250; Push(slider);
+            register.Value = 250;
             Assert.Equal(200, slider.SliderValue);
             Assert.Equal(200, register.Value);
             slider.SliderValue = 300;
