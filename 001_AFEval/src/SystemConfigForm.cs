@@ -332,11 +332,11 @@ namespace AFEval
             cancelAsyncButton.Enabled = false;
             okButton.Enabled = true;
 
-            checkBoxWVOnline.Enabled = false;
             // Changing CheckState raises checkBoxWVOnline_CheckStateChanged when the state
             // actually changes. That handler runs SetSystemOffline or SetSystemFail before the
             // rest of this method continues.
             checkBoxWVOnline.CheckState = CheckState.Unchecked;
+            checkBoxWVOnline.Enabled = false;
 
             chooseOfflineDeviceButton.Enabled = false;
             // The selection is cleared so the user must pick a node again; AfterSelect then

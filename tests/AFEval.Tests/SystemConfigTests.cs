@@ -124,22 +124,29 @@ namespace AFEval.Tests
         }
 
         [Fact]
-        public void OfflineChoiceWithoutADefinitionFileIsNotRecognized()
+        public void DeviceWithoutADefinitionFileIsNotRecognized()
         {
             string definition = Path.Combine(Application.StartupPath, "def", "AFE1.xml");
-            File.Move(definition, definition + ".moved");
-            try
+            using (AppUnderTest app = new AppUnderTest(AppUnderTest.Hardware))
             {
-                using (AppUnderTest app = new AppUnderTest(null))
+                Assert.True(app.Find<CheckBox>("checkBoxWVOnline").Checked);
+                File.Move(definition, definition + ".moved");
+                try
                 {
+                    // The board is found again, the definition isn't: the failed state can't go online.
+                    app.Find<Button>("startAsyncButton").PerformClick();
+                    app.WaitForSearch();
+                    Assert.Equal("Could not find or open device defintion file", app.Text("resultLabel"));
+                    Assert.False(app.Find<CheckBox>("checkBoxWVOnline").Enabled);
+
                     app.ChooseOffline("AFE1");
                     Assert.Equal("Offline Device not recognized, choose new device", app.Text("labelOfflineDeviceStatus"));
                     Assert.Equal(0, app.Count("AFE1Panel"));
                 }
-            }
-            finally
-            {
-                File.Move(definition + ".moved", definition);
+                finally
+                {
+                    File.Move(definition + ".moved", definition);
+                }
             }
         }
 
