@@ -16,12 +16,12 @@ namespace AFEval.Common
 
         /// <summary>
         /// Every button's CheckedChanged is wired here, so this runs for the button losing its
-        /// check and again for the one gaining it. ValueChanged is raised on each run, even when
-        /// RadioValue ends up the same. One click that moves the selection therefore notifies
-        /// listeners twice.
+        /// check and again for the one gaining it. ValueChanged is raised only on the run that
+        /// changes RadioValue, so one click that moves the selection notifies listeners once.
         /// </summary>
         private void Radio4Bit_CheckChanged(object sender, EventArgs e)
         {
+            byte Temp = RadioValue;
             // Buttons are tested in index order and the first checked one wins. If none is
             // checked, RadioValue keeps its previous value.
             if (radioButton0.Checked == true)
@@ -88,9 +88,8 @@ namespace AFEval.Common
             {
                 RadioValue = 15;
             }
-            // This runs whether or not RadioValue changed, unlike the Value setter, which compares
-            // first.
-            if (ValueChanged != null)
+            // Like the Value setter, this notifies only when RadioValue changed.
+            if (Temp != RadioValue && ValueChanged != null)
                 ValueChanged(this, new EventArgs());
         }
 
@@ -147,9 +146,9 @@ namespace AFEval.Common
                 // RadioValue must be assigned before the buttons are updated, because
                 // Radio4Bit_ValueChanged reads it to pick the button.
                 RadioValue = value;
-                // Checking a button here re-enters Radio4Bit_CheckChanged, which recomputes
-                // RadioValue and raises ValueChanged on its own. A changed Value therefore reaches
-                // listeners from the handler as well as from the line below.
+                // Checking a button here re-enters Radio4Bit_CheckChanged, which finds RadioValue
+                // already set and raises nothing, so a changed Value reaches listeners once, from
+                // the line below.
                 Radio4Bit_ValueChanged();
                 if (Temp != value) if (ValueChanged != null) ValueChanged(this, new EventArgs());
             }

@@ -283,11 +283,15 @@ namespace AFEval.Common
 					int count = plots.Length;
 					foreach(Waveform plot in plots)
 					{
-						// If any analog plot has unequal X and Y counts, the whole paint returns
-						// before even the background is filled.
+						// If any analog plot has unequal X and Y counts, the paint fills only the
+						// background and returns.
 						if(plot.DrawMode == Waveform.DrawModeType.Analog)
 							if(plot.XCount != plot.YCount)
+							{
+								using(SolidBrush brushBg = new SolidBrush(colorBg))
+									e.Graphics.FillRectangle(brushBg, this.ClientRectangle);
 								return;
+							}
 						
 							if(plot.XMinValue < minx)
 								minx = plot.XMinValue;
@@ -319,7 +323,8 @@ namespace AFEval.Common
 
 				Graphics g = e.Graphics;
 				e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-				g.FillRectangle(new SolidBrush(colorBg), this.ClientRectangle); 
+				using(SolidBrush brushBg = new SolidBrush(colorBg))
+					g.FillRectangle(brushBg, this.ClientRectangle); 
 				Pen penData = new Pen(colorDraw, penWidth);
 				Pen penGrid = new Pen(colorGrid, 1);
 				Pen penAxis = new Pen(colorAxis, 1);
@@ -382,14 +387,12 @@ namespace AFEval.Common
 					// into the outer catch after the grid is already drawn.
 					if (Plots[0].DrawMode == Waveform.DrawModeType.Analog)
 					{
-						//If length of y data is 2, draw squarewave
-						//without using lineto(from x1,y1 to x1,y2 to x2,2)
-						if (Plots[0].YCount > 2)
+						if (Plots[0].YCount > 0)
 						{
 							// Each sample becomes a pair of points at the same height, one at its
 							// own X and one at the next X, which gives a stepped trace. For
-							// example, 5 samples give 8 points.
-							dataPoints = Plots[0].YCount*2 - 2;
+							// example, 5 samples give 10 points.
+							dataPoints = Plots[0].YCount*2;
 						}
 						else
 						{
@@ -430,6 +433,10 @@ namespace AFEval.Common
 					}
 						k += 1;
 				}	
+				// Other draw modes take a point per sample, at the sample's index on the X grid.
+				if(Plots != null && Plots[0].DrawMode != Waveform.DrawModeType.Analog)
+					for(i=0; i<points.Length; ++i)
+						points[i] = new System.Drawing.Point(Convert.ToInt32(left + (i-xGridStart)/(xGridEnd-xGridStart) * width), Convert.ToInt32(bottom - (Plots[0].YData[i]-yGridStart)/(yGridEnd-yGridStart) * height));
 
 				for(i=0; i<points.Length; ++i)
 				{
@@ -452,6 +459,10 @@ namespace AFEval.Common
 							break;
 					}
 				}
+				penData.Dispose();
+				penGrid.Dispose();
+				penAxis.Dispose();
+				brushAxis.Dispose();
 			}
 			catch(Exception ex)
 			{

@@ -54,6 +54,10 @@ namespace AFEval.Common
 			{ 
 				trackBar_Value.Maximum = value; 
 				numericUpDown_Value.Maximum = value;
+				// The hidden box takes any register value up to 255, or up to a larger maximum, and
+				// clamps it to the slider's maximum.
+				if (value > numericUpDown_DataReg.Maximum)
+					numericUpDown_DataReg.Maximum = value;
 			}
 		}
 		public int SliderValue

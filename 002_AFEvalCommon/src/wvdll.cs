@@ -622,11 +622,11 @@ string revision
         public static int BoardIndex
         {
             get { return boardIndex; }
-            // Assigned values up to and including boardCount are accepted, and anything larger is
-            // ignored without an error.
+            // Assigned values below boardCount are accepted, and anything larger is ignored
+            // without an error.
             set
             {
-                if (value <= boardCount)
+                if (value < boardCount)
                     boardIndex = value;
             }
         }
@@ -643,7 +643,7 @@ string revision
             {
                 // The limit is the length of the DUT name array, which is MAX_BOARD unless
                 // enumeration replaced that array, and not dutCount.
-                if (value <= dutNameArray.Length)
+                if (value < dutNameArray.Length)
                     dutIndex = value;
             }
         }
@@ -705,7 +705,7 @@ string revision
             if (enableWV5IO && wv5BoardsOK && dutBoardsOK && fpgaLoadedOK)
             {
                 wv5InUse = true;
-                if ((boardIndex <= boardCount) & (boardCount > 0) & (dutIndex <= dutNameArray.Length))
+                if ((boardIndex < boardCount) & (boardCount > 0) & (dutIndex < dutNameArray.Length))
                     wv5InUse = true;
                 else
                     wv5InUse = false;
@@ -724,7 +724,7 @@ string revision
             if (wv5BoardsOK && dutBoardsOK && fpgaLoadedOK)
             {
                 wv5SystemOK = true;
-                if ((boardIndex <= boardCount) & (boardCount > 0) & (dutIndex <= dutNameArray.Length))
+                if ((boardIndex < boardCount) & (boardCount > 0) & (dutIndex < dutNameArray.Length))
                     wv5SystemOK = true;
                 else
                     wv5SystemOK = false;
@@ -736,31 +736,32 @@ string revision
         }
 
         /// <summary>
-        /// Closes only the current boardIndex before shutting the DLL down. If the close fails,
-        /// shutdown is skipped and false is returned, but the boards are still marked not OK.
+        /// Closes every board before shutting the DLL down. If a close fails, false is returned,
+        /// and the boards are still marked not OK.
         /// </summary>
         public static bool CloseWV5()
         {
+            bool closed = true;
             if (wv5BoardsOK)
             {
-                wv5cmdok = WvBoardClose(boardIndex);
-                if (wv5cmdok == 0)
+                for (int board = 0; board < boardCount; board++)
                 {
-                    wv5BoardsOK = false;
-                    return false;
+                    wv5cmdok = WvBoardClose(board);
+                    if (wv5cmdok == 0)
+                        closed = false;
                 }
                 wv5cmdok = WvShutdown();
             }
             wv5BoardsOK = false;
 
-            return (true);
+            return (closed);
 
         }
 
         /// <summary>
         /// Enumerates capture boards, then opens each one and reads its Cypress EEPROM. It stops at
-        /// the first board that fails to open, and on return boardIndex equals boardCount, one past
-        /// the last board.
+        /// the first board that fails to open and closes the ones opened before it. On success
+        /// boardIndex is the first board.
         /// </summary>
         public static bool DiscoverWV5Boards()
         {
@@ -789,6 +790,8 @@ string revision
                         {
                             wv5cmdok = WvBoardReadLastError(boardIndex, ref lastErrorMessage);
                             lastErrorMessage = new StringBuilder("Found Wavevision 5 Data Capture Board, but could not initialize.");
+                            for (int board = 0; board < boardIndex; board++)
+                                WvBoardClose(board);
                             wv5BoardsOK = false;
                             return (wv5BoardsOK);
                         }
@@ -807,6 +810,7 @@ string revision
                         }
                         boardIndex++;
                     }
+                    boardIndex = 0;
                     return (wv5BoardsOK);
                 }
             }
@@ -814,8 +818,8 @@ string revision
         }
 
         /// <summary>
-        /// Enumerates DUTs on the current boardIndex. After DiscoverWV5Boards, that index is
-        /// boardCount rather than a valid board index unless it was reset in between.
+        /// Enumerates DUTs on the current boardIndex, which DiscoverWV5Boards leaves at the first
+        /// board.
         /// </summary>
         public static bool DiscoverDUTBoards()
         {
@@ -905,6 +909,7 @@ string revision
                 catch
                 {
                     Console.WriteLine("Caught exception");
+                    wv5cmdok = 0;
                 }
                 finally
                 {
@@ -912,8 +917,7 @@ string revision
                     Marshal.FreeHGlobal(dutiptr);
                     Marshal.FreeHGlobal(versionptr);
                 }
-                // If an exception is thrown before the DLL call, wv5cmdok keeps the value from an
-                // earlier call, and the outcome reported here follows that value.
+                // An exception fails the call, whether it came before or after the DLL call.
                 if (wv5cmdok == 0)
                 {
                     dutInfoOK = false;
@@ -956,6 +960,7 @@ string revision
             {
                 Console.WriteLine(ex.ToString());
                 Type type = ex.GetType();
+                success = false;
             }
             finally
             {
@@ -1010,6 +1015,7 @@ string revision
             {
                 Console.WriteLine(ex.ToString());
                 Type type = ex.GetType();
+                success = false;
             }
             finally
             {
@@ -1043,9 +1049,8 @@ string revision
                             flag2 = true;
                     }
                     // The text ends in its zero terminator only if a second zero byte was found.
-                    // Otherwise this removes the last real character, and it throws if nothing
-                    // follows the first zero byte.
-                    stringBuilder1.Remove(stringBuilder1.Length - 1, 1);
+                    if (flag2)
+                        stringBuilder1.Remove(stringBuilder1.Length - 1, 1);
                     DUTEEPROM.DUT = stringBuilder1.ToString();
                 }
                 int index3 = 0;
@@ -1068,7 +1073,8 @@ string revision
                         if (array2[index1] == 0)
                             flag4 = true;
                     }
-                    stringBuilder2.Remove(stringBuilder2.Length - 1, 1);
+                    if (flag4)
+                        stringBuilder2.Remove(stringBuilder2.Length - 1, 1);
                     DUTEEPROM.Revision = stringBuilder2.ToString();
                 }
             }
@@ -1104,9 +1110,8 @@ string revision
                     wv5cmdok = WvBoardWriteCaptureStart(boardIndex, dutIndex, ref CaptureSetup);
                     if (wv5cmdok != 0)
                     {
-                        // The size passed here is a count of values, SampleCount * NumChannels,
-                        // not the byte size used for the allocation.
-                        wv5cmdok = WvBoardReadCaptureData(boardIndex, dutIndex, allocPtr, SampleCount * NumChannels, ref DataValid);
+                        // The size passed here is the byte size used for the allocation.
+                        wv5cmdok = WvBoardReadCaptureData(boardIndex, dutIndex, allocPtr, SampleCount * sizeof(int) * NumChannels, ref DataValid);
                         if (wv5cmdok != 0)
                         {
                             wv5cmdok = WvBoardWriteCaptureEnd(boardIndex, dutIndex);
@@ -1145,6 +1150,7 @@ string revision
             {
                 Console.WriteLine(ex.ToString());
                 Type type = ex.GetType();
+                success = false;
             }
             finally
             {
@@ -1230,11 +1236,12 @@ string revision
         }
 
         /// <summary>
-        /// Writes a memory-mapped FPGA register. It does nothing when I/O is disabled, and write
-        /// errors are ignored without any report.
+        /// Writes a memory-mapped FPGA register and returns whether it was written. It does nothing
+        /// when I/O is disabled.
         /// </summary>
-        public static void WriteFPGAReg(int RegNum, int Value)
+        public static bool WriteFPGAReg(int RegNum, int Value)
         {
+            bool written = false;
             if (enableWV5IO)
             {
                 try
@@ -1245,11 +1252,13 @@ string revision
                         WaveVisionHardwareInterface.THardwareInterface.TAccessType.MemoryMapped,
                         RegNum,
                         Value);
+                    written = true;
                 }
                 catch
                 {
                 }
             }
+            return written;
         }
 
         /// <summary>

@@ -200,7 +200,7 @@ unsigned char WvBoardReadCaptureData(int boardIndex, int dutIndex, int *pData, i
         free(samples);
         return fail("No capture data.");
     }
-    for (i = 0; i < dataSize; i++)
+    for (i = 0; i < dataSize / (int)sizeof *pData; i++)
         pData[i] = samples[i % count];
     free(samples);
     *pDataValid = 1;

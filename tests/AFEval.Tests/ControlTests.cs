@@ -163,6 +163,14 @@ namespace AFEval.Tests
             Assert.Equal(200, slider.SliderValue);
             slider.SliderValue = 50;
             Assert.Equal(50, slider.SliderValue);
+
+            // A maximum above 255 reaches the register too.
+            Register wide = new Register(0);
+            SliderXBit wideSlider = Shown(new SliderXBit());
+            wideSlider.MaxValue = 1000;
+            wideSlider.DataRegBS = wide.Source;
+            ((TrackBar)wideSlider.Controls["trackBar_Value"]).Value = 700;
+            Assert.Equal(700, wide.Value);
         }
 
         [Fact]
@@ -199,7 +207,7 @@ namespace AFEval.Tests
         }
 
         [Fact]
-        public void ScopeDrawsAnAnalogPlotOnlyWhenItsCountsAgree()
+        public void ScopeDrawsADigitalPlotAndAnAnalogPlotOnlyWhenItsCountsAgree()
         {
             Scope scope = Shown(new Scope());
             scope.AutoSize = false;
@@ -216,6 +224,13 @@ namespace AFEval.Tests
 
             waveform.XData = new double[] { 0, 1, 2 };
             Assert.Equal(0, PlotPixels(scope));
+
+            // A digital plot (the default mode) is a line through its samples across the grid.
+            Waveform digital = new Waveform();
+            digital.XData = new double[] { 0, 1, 2, 3 };
+            digital.YData = new double[] { 5, 5, 5, 5 };
+            scope.Plots = new Waveform[] { digital };
+            Assert.True(PlotPixels(scope) > 100);
         }
     }
 }

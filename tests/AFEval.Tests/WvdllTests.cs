@@ -13,7 +13,6 @@ namespace AFEval.Tests
         {
             wvdll.EnableWV5IO = true;
             Assert.True(wvdll.DiscoverWV5Boards());
-            wvdll.BoardIndex = 0;
             Assert.True(wvdll.DiscoverDUTBoards());
             Assert.True(wvdll.LoadFPGA());
         }
@@ -48,7 +47,6 @@ namespace AFEval.Tests
             {
                 AppUnderTest.SetHardware(folder);
                 Assert.True(wvdll.DiscoverWV5Boards());
-                wvdll.BoardIndex = 0;
                 Assert.False(wvdll.DiscoverDUTBoards());
                 Assert.Equal("DUT Board not found, verify connections.", wvdll.LastErrorMessage);
                 Assert.False(wvdll.LoadFPGA());
