@@ -278,20 +278,18 @@ namespace AFEval.Common
 			int i = 0;
 			try
 			{
+				using(SolidBrush brushBg = new SolidBrush(colorBg))
+					e.Graphics.FillRectangle(brushBg, this.ClientRectangle);
 				if(plots != null)
 				{
 					int count = plots.Length;
 					foreach(Waveform plot in plots)
 					{
-						// If any analog plot has unequal X and Y counts, the paint fills only the
-						// background and returns.
+						// If any analog plot has unequal X and Y counts, the paint returns after
+						// filling only the background.
 						if(plot.DrawMode == Waveform.DrawModeType.Analog)
 							if(plot.XCount != plot.YCount)
-							{
-								using(SolidBrush brushBg = new SolidBrush(colorBg))
-									e.Graphics.FillRectangle(brushBg, this.ClientRectangle);
 								return;
-							}
 						
 							if(plot.XMinValue < minx)
 								minx = plot.XMinValue;
@@ -323,8 +321,6 @@ namespace AFEval.Common
 
 				Graphics g = e.Graphics;
 				e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-				using(SolidBrush brushBg = new SolidBrush(colorBg))
-					g.FillRectangle(brushBg, this.ClientRectangle); 
 				Pen penData = new Pen(colorDraw, penWidth);
 				Pen penGrid = new Pen(colorGrid, 1);
 				Pen penAxis = new Pen(colorAxis, 1);
