@@ -799,10 +799,10 @@ string revision
                         {
                             // Whatever ReadCypressEEPROM decoded into the description is replaced
                             // with 256 spaces.
-                            String dummy = new String(' ', 256);
+                            String blankDescription = new String(' ', 256);
                             if (ReadCypressEEPROM())
                             {
-                                CypressEEPROM.Description = dummy;
+                                CypressEEPROM.Description = blankDescription;
                                 // wv5BoardsOK becomes true only if at least one board's EEPROM
                                 // read succeeds.
                                 wv5BoardsOK = true;
@@ -841,7 +841,6 @@ string revision
                         dutBoardsOK = false;
                         return (dutBoardsOK);
                     }
-                    String dummy = new String(' ', 256);
                     // A DUT EEPROM read that fails leaves dutBoardsOK at its previous value and
                     // sets no message.
                     if (ReadDUTEEPROM())
@@ -889,22 +888,21 @@ string revision
                 int chanSize = Marshal.SizeOf(ChannelData);
                 int dutSize = Marshal.SizeOf(DUTInfo);
                 int verSize = Marshal.SizeOf(DUTVersion);
-                IntPtr Channelptr = Marshal.AllocHGlobal(chanSize);
-                IntPtr dutiptr = Marshal.AllocHGlobal(dutSize);
-                IntPtr versionptr = Marshal.AllocHGlobal(Marshal.SizeOf(DUTVersion));
+                IntPtr channelPtr = Marshal.AllocHGlobal(chanSize);
+                IntPtr dutInfoPtr = Marshal.AllocHGlobal(dutSize);
+                IntPtr versionPtr = Marshal.AllocHGlobal(verSize);
                 try
                 {
                     // DUTInfo.pWvChannelData is set to this buffer, which is freed in finally.
                     // After the call it points to released memory and must not be dereferenced.
                     // The buffers are fresh, so there is no old structure in them to delete.
-                    Marshal.StructureToPtr(ChannelData, Channelptr, false);
-                    DUTInfo.pWvChannelData = Channelptr;
-                    Marshal.StructureToPtr(DUTInfo, dutiptr, false);
+                    Marshal.StructureToPtr(ChannelData, channelPtr, false);
+                    DUTInfo.pWvChannelData = channelPtr;
+                    Marshal.StructureToPtr(DUTInfo, dutInfoPtr, false);
 
-                    Marshal.StructureToPtr(DUTVersion, versionptr, false);
-                    wv5cmdok = WvBoardReadDUTInfo(boardIndex, dutIndex, dutiptr, versionptr);
-                    WvDUTInfo dutcopy = (WvDUTInfo)Marshal.PtrToStructure(dutiptr, typeof(WvDUTInfo));
-                    DUTInfo = dutcopy;
+                    Marshal.StructureToPtr(DUTVersion, versionPtr, false);
+                    wv5cmdok = WvBoardReadDUTInfo(boardIndex, dutIndex, dutInfoPtr, versionPtr);
+                    DUTInfo = (WvDUTInfo)Marshal.PtrToStructure(dutInfoPtr, typeof(WvDUTInfo));
                 }
                 catch
                 {
@@ -913,9 +911,9 @@ string revision
                 }
                 finally
                 {
-                    Marshal.FreeHGlobal(Channelptr);
-                    Marshal.FreeHGlobal(dutiptr);
-                    Marshal.FreeHGlobal(versionptr);
+                    Marshal.FreeHGlobal(channelPtr);
+                    Marshal.FreeHGlobal(dutInfoPtr);
+                    Marshal.FreeHGlobal(versionPtr);
                 }
                 // An exception fails the call, whether it came before or after the DLL call.
                 if (wv5cmdok == 0)
@@ -936,20 +934,20 @@ string revision
 
         public static bool ReadCypressEEPROM()
         {
-            int num = 256;
-            byte[] array1 = new byte[num];
-            char[] array2 = new char[num];
+            int eepromSize = 256;
+            byte[] eepromBytes = new byte[eepromSize];
+            char[] eepromChars = new char[eepromSize];
             bool success = true;
             IntPtr ptr = new IntPtr();
             try
             {
-                ptr = Marshal.AllocHGlobal(num);
+                ptr = Marshal.AllocHGlobal(eepromSize);
                 // Zero-filling the unmanaged buffer first means any bytes the DLL leaves unwritten
                 // read back as zero.
-                Marshal.Copy(array1, 0, ptr, num);
-                wv5cmdok = WvBoardReadCypressEEPROM(boardIndex, ptr, num);
+                Marshal.Copy(eepromBytes, 0, ptr, eepromSize);
+                wv5cmdok = WvBoardReadCypressEEPROM(boardIndex, ptr, eepromSize);
                 if (wv5cmdok != 0)
-                    Marshal.Copy(ptr, array1, 0, num);
+                    Marshal.Copy(ptr, eepromBytes, 0, eepromSize);
                 else
                 {
                     success = false;
@@ -959,7 +957,6 @@ string revision
             catch (Exception ex)
             {
                 Console.WriteLine(ex.ToString());
-                Type type = ex.GetType();
                 success = false;
             }
             finally
@@ -969,42 +966,42 @@ string revision
 
             // This decoding also runs when the read failed or threw. In that case the zeroed
             // buffer is parsed, and VID, PID and MemorySize become 0.
-            for (int ptrIndex = 0; ptrIndex < array1.Length; ++ptrIndex)
-                array2[ptrIndex] = Convert.ToChar(array1[ptrIndex]);
+            for (int index = 0; index < eepromBytes.Length; ++index)
+                eepromChars[index] = Convert.ToChar(eepromBytes[index]);
             // VID and PID are read little-endian from bytes 3-4 and 1-2. For example, byte 4 =
             // 0x12 and byte 3 = 0x34 give VID 0x1234.
-            CypressEEPROM.VID = (array1[4] << 8) + array1[3];
-            CypressEEPROM.PID = (array1[2] << 8) + array1[1];
+            CypressEEPROM.VID = (eepromBytes[4] << 8) + eepromBytes[3];
+            CypressEEPROM.PID = (eepromBytes[2] << 8) + eepromBytes[1];
             // MemorySize is read big-endian from bytes 9 to 12, with byte 9 as the most
             // significant byte.
-            CypressEEPROM.MemorySize = (array1[9] << 24) + (array1[10] << 16) + (array1[11] << 8) + array1[12];
-            StringBuilder stringBuilder = new StringBuilder();
-            bool flag = false;
+            CypressEEPROM.MemorySize = (eepromBytes[9] << 24) + (eepromBytes[10] << 16) + (eepromBytes[11] << 8) + eepromBytes[12];
+            StringBuilder description = new StringBuilder();
+            bool terminatorFound = false;
             // The description starts at byte 18 and runs up to and including the first zero byte.
             // That terminating '\0' therefore stays in Description.
-            for (int index = 18; index < num && !flag; ++index)
+            for (int index = 18; index < eepromSize && !terminatorFound; ++index)
             {
-                stringBuilder.Insert(index - 18, array2[index].ToString());
-                if (array2[index] == 0)
-                    flag = true;
+                description.Insert(index - 18, eepromChars[index].ToString());
+                if (eepromChars[index] == 0)
+                    terminatorFound = true;
             }
-            CypressEEPROM.Description = stringBuilder.ToString();
+            CypressEEPROM.Description = description.ToString();
             return (success);
         }
 
         public static bool ReadDUTEEPROM()
         {
-            byte[] array1 = new byte[256];
-            char[] array2 = new char[256];
+            byte[] eepromBytes = new byte[256];
+            char[] eepromChars = new char[256];
             bool success = true;
             IntPtr ptr = new IntPtr();
             try
             {
                 ptr = Marshal.AllocHGlobal(256);
-                Marshal.Copy(array1, 0, ptr, 256);
+                Marshal.Copy(eepromBytes, 0, ptr, 256);
                 wv5cmdok = WvBoardReadDUTEEPROM(boardIndex, dutIndex, ptr, 256);
                 if (wv5cmdok != 0)
-                    Marshal.Copy(ptr, array1, 0, 256);
+                    Marshal.Copy(ptr, eepromBytes, 0, 256);
                 else
                 {
                     success = false;
@@ -1014,7 +1011,6 @@ string revision
             catch (Exception ex)
             {
                 Console.WriteLine(ex.ToString());
-                Type type = ex.GetType();
                 success = false;
             }
             finally
@@ -1026,56 +1022,56 @@ string revision
             // previous values on failure.
             if (success)
             {
-                for (int index1 = 0; index1 < array1.Length; ++index1)
-                    array2[index1] = Convert.ToChar(array1[index1]);
-                int index2 = 0;
-                bool flag1 = false;
-                bool flag2 = false;
-                StringBuilder stringBuilder1 = new StringBuilder();
+                for (int index = 0; index < eepromBytes.Length; ++index)
+                    eepromChars[index] = Convert.ToChar(eepromBytes[index]);
+                int nameStart = 0;
+                bool nameStartFound = false;
+                bool nameTerminated = false;
+                StringBuilder dutName = new StringBuilder();
                 // The DUT name is the string that follows the first zero byte. It is taken up to
                 // the next zero byte, and that terminator is then removed.
-                while (index2 < array2.Length && !flag1)
+                while (nameStart < eepromChars.Length && !nameStartFound)
                 {
-                    if (array2[index2] == 0)
-                        flag1 = true;
-                    ++index2;
+                    if (eepromChars[nameStart] == 0)
+                        nameStartFound = true;
+                    ++nameStart;
                 }
-                if (flag1)
+                if (nameStartFound)
                 {
-                    for (int index1 = index2; index1 < array2.Length && !flag2; ++index1)
+                    for (int index = nameStart; index < eepromChars.Length && !nameTerminated; ++index)
                     {
-                        stringBuilder1.Insert(index1 - index2, array2[index1].ToString());
-                        if (array2[index1] == 0)
-                            flag2 = true;
+                        dutName.Insert(index - nameStart, eepromChars[index].ToString());
+                        if (eepromChars[index] == 0)
+                            nameTerminated = true;
                     }
                     // The text ends in its zero terminator only if a second zero byte was found.
-                    if (flag2)
-                        stringBuilder1.Remove(stringBuilder1.Length - 1, 1);
-                    DUTEEPROM.DUT = stringBuilder1.ToString();
+                    if (nameTerminated)
+                        dutName.Remove(dutName.Length - 1, 1);
+                    DUTEEPROM.DUT = dutName.ToString();
                 }
-                int index3 = 0;
-                bool flag3 = false;
-                bool flag4 = false;
-                StringBuilder stringBuilder2 = new StringBuilder();
+                int revisionStart = 0;
+                bool revisionStartFound = false;
+                bool revisionTerminated = false;
+                StringBuilder revision = new StringBuilder();
                 // Revision is the text that follows the first byte equal to 1, searched from the
                 // start of the buffer, and it is trimmed the same way as the DUT name.
-                while (index3 < array2.Length && !flag3)
+                while (revisionStart < eepromChars.Length && !revisionStartFound)
                 {
-                    if (array2[index3] == 1)
-                        flag3 = true;
-                    ++index3;
+                    if (eepromChars[revisionStart] == 1)
+                        revisionStartFound = true;
+                    ++revisionStart;
                 }
-                if (flag3)
+                if (revisionStartFound)
                 {
-                    for (int index1 = index3; index1 < array2.Length && !flag4; ++index1)
+                    for (int index = revisionStart; index < eepromChars.Length && !revisionTerminated; ++index)
                     {
-                        stringBuilder2.Insert(index1 - index3, array2[index1].ToString());
-                        if (array2[index1] == 0)
-                            flag4 = true;
+                        revision.Insert(index - revisionStart, eepromChars[index].ToString());
+                        if (eepromChars[index] == 0)
+                            revisionTerminated = true;
                     }
-                    if (flag4)
-                        stringBuilder2.Remove(stringBuilder2.Length - 1, 1);
-                    DUTEEPROM.Revision = stringBuilder2.ToString();
+                    if (revisionTerminated)
+                        revision.Remove(revision.Length - 1, 1);
+                    DUTEEPROM.Revision = revision.ToString();
                 }
             }
 
@@ -1149,7 +1145,6 @@ string revision
             catch (Exception ex)
             {
                 Console.WriteLine(ex.ToString());
-                Type type = ex.GetType();
                 success = false;
             }
             finally
