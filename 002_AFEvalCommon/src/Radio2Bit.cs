@@ -165,13 +165,11 @@ namespace AFEval.Common
             {
                 if (dataRegBS != null)
                 {
-                    byte Currentvalue = (byte)(((byte)DataReg.Value & set_mask) >> bitLSB);
-                    return Currentvalue;
+                    return (byte)(((byte)DataReg.Value & set_mask) >> bitLSB);
                 }
                 else
                 {
-                    byte Currentvalue = (byte)(DataReg.Value);
-                    return Currentvalue;
+                    return (byte)(DataReg.Value);
                 }
             }
             set
@@ -179,11 +177,10 @@ namespace AFEval.Common
                 if (dataRegBS != null)
                 {
                     byte Currentvalue = (byte)(((byte)DataReg.Value & set_mask) >> bitLSB);
-                    byte newValue = value;
                     // Values above 3 are ignored, as is the current value.
-                    if ((newValue >= 0 & newValue <= 3) & (newValue != Currentvalue))
+                    if ((value >= 0 & value <= 3) & (value != Currentvalue))
                     {
-                        Currentvalue = newValue;
+                        Currentvalue = value;
                         // Keeps the register bits outside the field. With BitLSB 4 the masks are
                         // 0x30 and 0xCF, and register 0xA5 holds field 2. Setting 3 gives (0xA5 &
                         // 0xCF) | (3 << 4) = 0x85 | 0x30 = 0xB5.
@@ -193,10 +190,9 @@ namespace AFEval.Common
                 else
                 {
                     byte Currentvalue = (byte)(DataReg.Value);
-                    byte newValue = value;
-                    if ((newValue >= 0 & newValue <= 3) & (newValue != Currentvalue))
+                    if ((value >= 0 & value <= 3) & (value != Currentvalue))
                     {
-                        DataReg.Value = newValue;
+                        DataReg.Value = value;
                     }
                 }
             }
@@ -209,7 +205,7 @@ namespace AFEval.Common
             {
                 if (dataRegBS != null)
                 {
-                    return (BindingSource)dataRegBS;
+                    return dataRegBS;
                 }
                 else
                 {

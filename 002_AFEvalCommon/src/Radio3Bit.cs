@@ -58,9 +58,6 @@ namespace AFEval.Common
         }
 
 
-        /// <summary>
-        /// public
-        /// </summary>
         [Browsable(true)]
         [Category("RadioData")]
         [Description("The Bit location for the Radio Button Bit")]
@@ -68,60 +65,50 @@ namespace AFEval.Common
         {
             get
             {
-                byte b = 0;
-
                 if (dataRegBS != null)
                 {
                     // Extracts the field from the full register. With BitLSB 3 and register 0xA5,
                     // (0xA5 & 0x38) >> 3 = 0x20 >> 3 = 4.
-                    b = (byte)(((byte)(DataReg.Value) & set_mask) >> bitLSB);
-                    return b;
+                    return (byte)(((byte)(DataReg.Value) & set_mask) >> bitLSB);
                 }
                 else
                 {
                     // In unbound mode DataReg already holds just the field, so no mask or shift
                     // applies.
-                    byte b1 = (byte)DataReg.Value;
-                    return b1;
+                    return (byte)DataReg.Value;
                 }
             }
 
             set
             {
-                byte ub = 0;
-                byte b;
+                byte fieldValue;
 
                 if (dataRegBS != null)
                 {
-                    ub = (byte)(((byte)(DataReg.Value) & set_mask) >> bitLSB);
-                    b = value;
+                    fieldValue = (byte)(((byte)(DataReg.Value) & set_mask) >> bitLSB);
                     // Values above 7 are ignored without error. An equal value writes nothing, so
                     // no ValueChanged is raised.
-                    if (((b >= 0) && (b <= 7)) && (b != ub))
+                    if (((value >= 0) && (value <= 7)) && (value != fieldValue))
                     {
-                        ub = b;
+                        fieldValue = value;
                         // The write raises DataReg_ValueChanged, which checks the matching button
                         // and raises ValueChanged. Other register bits are preserved as in the
                         // button handler.
-                        DataReg.Value = (int)((byte)(((byte)DataReg.Value & clear_mask) | (ub << bitLSB)));
+                        DataReg.Value = (byte)(((byte)DataReg.Value & clear_mask) | (fieldValue << bitLSB));
                     }
                 }
                 else
                 {
-                    ub = (byte)DataReg.Value;
-                    b = value;
-                    if (((b >= 0) && (b <= 7)) && (b != ub))
+                    fieldValue = (byte)DataReg.Value;
+                    if (((value >= 0) && (value <= 7)) && (value != fieldValue))
                     {                        
                         // Stored unshifted, because in unbound mode DataReg holds only the field.
-                        DataReg.Value = (int)b;
+                        DataReg.Value = value;
                     }
                 }
             }
         }
 
-        /// <summary>
-        /// public
-        /// </summary>
         [Category("RadioData")]
         [Browsable(false)]
         [Description("The BindingSource for the Data Register")]
@@ -154,9 +141,6 @@ namespace AFEval.Common
         }
 
 
-        /// <summary>
-        /// public
-        /// </summary>
         [Browsable(true)]
         [Category("RadioData")]
         [Description("The LSB Bit location for the 3 Bit field in the storage register")]
@@ -193,11 +177,11 @@ namespace AFEval.Common
         /// </summary>
         private void DataReg_ValueChanged(object sender, EventArgs e)
         {
-            bool hOEH = false;
+            bool ResetFlag = false;
 
             if (!OtherMethodHoldingEvents)
             {
-                hOEH = true;
+                ResetFlag = true;
                 OtherMethodHoldingEvents = true;
 
                 if (dataRegBS != null)
@@ -207,7 +191,7 @@ namespace AFEval.Common
                     dataRegBS.EndEdit();
 
                     byte buttonValue = 0;
-                    byte ub = (byte)(((byte)(DataReg.Value) & set_mask) >> bitLSB);
+                    byte fieldValue = (byte)(((byte)(DataReg.Value) & set_mask) >> bitLSB);
 
                     // If no button is checked, buttonValue stays 0.
                     if (radioButton0.Checked)
@@ -230,26 +214,26 @@ namespace AFEval.Common
                     // Buttons change and ValueChanged is raised only when the 3-bit field differs.
                     // A source change limited to other bits leaves both alone. With BitLSB 3, 0xA5
                     // to 0xA4 keeps the field at 4.
-                    if (ub != buttonValue)
+                    if (fieldValue != buttonValue)
                     {
                         // Setting Checked re-enters Radio3Bit_CheckChanged for the buttons losing
                         // and gaining the check. The guard makes those calls no-ops, so the new
                         // field value is not written back.
-                        if (ub == 0)
+                        if (fieldValue == 0)
                             radioButton0.Checked = true;
-                        else if (ub == 1)
+                        else if (fieldValue == 1)
                             radioButton1.Checked = true;
-                        else if (ub == 2)
+                        else if (fieldValue == 2)
                             radioButton2.Checked = true;
-                        else if (ub == 3)
+                        else if (fieldValue == 3)
                             radioButton3.Checked = true;
-                        else if (ub == 4)
+                        else if (fieldValue == 4)
                             radioButton4.Checked = true;
-                        else if (ub == 5)
+                        else if (fieldValue == 5)
                             radioButton5.Checked = true;
-                        else if (ub == 6)
+                        else if (fieldValue == 6)
                             radioButton6.Checked = true;
-                        else if (ub == 7)
+                        else if (fieldValue == 7)
                             radioButton7.Checked = true;
 
                         if (ValueChanged != null)
@@ -261,8 +245,8 @@ namespace AFEval.Common
                 {
                     byte buttonValue = 0;
                     // In unbound mode DataReg is written only with 0..7, by the Value setter and
-                    // the button handler, so ub always matches one button.
-                    byte ub = (byte)(DataReg.Value);
+                    // the button handler, so fieldValue always matches one button.
+                    byte fieldValue = (byte)(DataReg.Value);
 
                     if (radioButton0.Checked)
                         buttonValue = 0;
@@ -281,23 +265,23 @@ namespace AFEval.Common
                     else if (radioButton7.Checked)
                         buttonValue = 7;
 
-                    if (ub != buttonValue)
+                    if (fieldValue != buttonValue)
                     {
-                        if (ub == 0)
+                        if (fieldValue == 0)
                             radioButton0.Checked = true;
-                        else if (ub == 1)
+                        else if (fieldValue == 1)
                             radioButton1.Checked = true;
-                        else if (ub == 2)
+                        else if (fieldValue == 2)
                             radioButton2.Checked = true;
-                        else if (ub == 3)
+                        else if (fieldValue == 3)
                             radioButton3.Checked = true;
-                        else if (ub == 4)
+                        else if (fieldValue == 4)
                             radioButton4.Checked = true;
-                        else if (ub == 5)
+                        else if (fieldValue == 5)
                             radioButton5.Checked = true;
-                        else if (ub == 6)
+                        else if (fieldValue == 6)
                             radioButton6.Checked = true;
-                        else if (ub == 7)
+                        else if (fieldValue == 7)
                             radioButton7.Checked = true;
 
                         if (ValueChanged != null)
@@ -310,7 +294,7 @@ namespace AFEval.Common
             // Only the call that took the guard releases it. A nested call that found the flag
             // already set leaves it alone, so it cannot clear the guard while the outer call is
             // still running.
-            if (hOEH)
+            if (ResetFlag)
                 OtherMethodHoldingEvents = false;
         }
 
@@ -320,11 +304,11 @@ namespace AFEval.Common
         /// </summary>
         private void Radio3Bit_CheckChanged(object sender, EventArgs e)
         {
-            bool hOEH = false;
+            bool ResetFlag = false;
 
             if (!OtherMethodHoldingEvents)
             {
-                hOEH = true;
+                ResetFlag = true;
                 // From here on, nested handler calls caused by the DataReg writes below are
                 // suppressed.
                 OtherMethodHoldingEvents = true;
@@ -332,7 +316,7 @@ namespace AFEval.Common
                 if (dataRegBS != null)
                 {
                     byte buttonValue = 0;
-                    byte ub = (byte)(((byte)(DataReg.Value) & set_mask) >> bitLSB);
+                    byte fieldValue = (byte)(((byte)(DataReg.Value) & set_mask) >> bitLSB);
 
                     if (radioButton0.Checked)
                         buttonValue = 0;
@@ -351,15 +335,15 @@ namespace AFEval.Common
                     else if (radioButton7.Checked)
                         buttonValue = 7;
 
-                    if (ub != buttonValue)
+                    if (fieldValue != buttonValue)
                     {
-                        ub = buttonValue;
+                        fieldValue = buttonValue;
                         // Read-modify-write keeps the register bits outside the field. With BitLSB
                         // 3, register 0xA5 (165) and button 110 give (0xA5 & 0xC7) | (6 << 3) =
                         // 0x85 | 0x30 = 0xB5 (181). The write raises DataReg_ValueChanged at once,
                         // but the guard turns it into a no-op, so ValueChanged is raised only
                         // below.
-                        DataReg.Value = (int)((byte)(((byte)DataReg.Value & clear_mask) | (ub << bitLSB)));
+                        DataReg.Value = (byte)(((byte)DataReg.Value & clear_mask) | (fieldValue << bitLSB));
                         // Commits the new register value to the bound source before listeners hear
                         // of the change.
                         dataRegBS.EndEdit();
@@ -371,7 +355,7 @@ namespace AFEval.Common
                 else
                 {
                     byte buttonValue = 0;
-                    byte ub = (byte)(DataReg.Value);
+                    byte fieldValue = (byte)(DataReg.Value);
 
                     if (radioButton0.Checked)
                         buttonValue = 0;
@@ -390,10 +374,10 @@ namespace AFEval.Common
                     else if (radioButton7.Checked)
                         buttonValue = 7;
 
-                    if (ub != buttonValue)
+                    if (fieldValue != buttonValue)
                     {
                         // Unbound mode stores the button value directly, with no mask or shift.
-                        DataReg.Value = (int)buttonValue;
+                        DataReg.Value = buttonValue;
 
                         if (ValueChanged != null)
                             ValueChanged(this, EventArgs.Empty);
@@ -401,7 +385,7 @@ namespace AFEval.Common
                 }
             }
 
-            if (hOEH)
+            if (ResetFlag)
                 OtherMethodHoldingEvents = false;
 
         }

@@ -21,7 +21,7 @@ namespace AFEval.Common
         /// </summary>
         private void Radio4Bit_CheckChanged(object sender, EventArgs e)
         {
-            byte Temp = RadioValue;
+            byte oldValue = RadioValue;
             // Buttons are tested in index order and the first checked one wins. If none is
             // checked, RadioValue keeps its previous value.
             if (radioButton0.Checked == true)
@@ -89,7 +89,7 @@ namespace AFEval.Common
                 RadioValue = 15;
             }
             // Like the Value setter, this notifies only when RadioValue changed.
-            if (Temp != RadioValue && ValueChanged != null)
+            if (oldValue != RadioValue && ValueChanged != null)
                 ValueChanged(this, new EventArgs());
         }
 
@@ -142,7 +142,7 @@ namespace AFEval.Common
             {
                 // The old value is kept so the change test below can still see it after RadioValue
                 // is overwritten.
-                byte Temp = RadioValue;
+                byte oldValue = RadioValue;
                 // RadioValue must be assigned before the buttons are updated, because
                 // Radio4Bit_ValueChanged reads it to pick the button.
                 RadioValue = value;
@@ -150,7 +150,7 @@ namespace AFEval.Common
                 // already set and raises nothing, so a changed Value reaches listeners once, from
                 // the line below.
                 Radio4Bit_ValueChanged();
-                if (Temp != value) if (ValueChanged != null) ValueChanged(this, new EventArgs());
+                if (oldValue != value) if (ValueChanged != null) ValueChanged(this, new EventArgs());
             }
         }
         public string GroupName
