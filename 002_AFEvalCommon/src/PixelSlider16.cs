@@ -116,10 +116,10 @@ namespace AFEval.Common
             get { return xfactor; }
             set
             {
-                byte tmp = xfactor;
+                byte oldFactor = xfactor;
                 xfactor = value;
                 // The event fires only when the factor actually changes.
-                if (xfactor != tmp)
+                if (xfactor != oldFactor)
                 {
                     pixelvalue = slidervalue * xfactor;
                     if (PixelValueChanged != null) { PixelValueChanged(this, EventArgs.Empty); }
@@ -155,7 +155,7 @@ namespace AFEval.Common
             {
                 slidermsb = (byte)((byte)numericUpDown_MSB.Value & msbmask);
                 // This uses the cached LSB rather than reading the box.
-                sliderlsb = (byte)((byte)lsbbyte & lsbmask);
+                sliderlsb = (byte)(lsbbyte & lsbmask);
                 // Both parts are masked, so the result never exceeds the Maximum set by BitWidth.
                 slidervalue = (slidermsb << 8) | sliderlsb;
             }
@@ -167,7 +167,6 @@ namespace AFEval.Common
             }
             else
             {
-                slidervalue = slidervalue;
                 slidermsb = (byte)(((slidervalue & 0xFF00) >> 8) & msbmask);
                 sliderlsb = (byte)(slidervalue & lsbmask);
             }

@@ -69,8 +69,7 @@ namespace AFEval.Common
 				// Clamps only at the top, e.g. a maximum of 100 and 150 give 100. Setting this
 				// property never raises SliderValueChanged, because the handlers see values equal
 				// to slidervalue.
-				int ImpValue = value;
-                if (ImpValue <= this.trackBar_Value.Maximum)
+                if (value <= this.trackBar_Value.Maximum)
                         this.slidervalue = value;
                 else
                     this.slidervalue = this.trackBar_Value.Maximum;
