@@ -282,7 +282,6 @@ namespace AFEval.Common
 					e.Graphics.FillRectangle(brushBg, this.ClientRectangle);
 				if(plots != null)
 				{
-					int count = plots.Length;
 					foreach(Waveform plot in plots)
 					{
 						// If any analog plot has unequal X and Y counts, the paint returns after
@@ -340,40 +339,40 @@ namespace AFEval.Common
 
 				// Integer division can leave the last grid line short of the right border. With
 				// width 176 and 10 divisions, the step is 17 px and the grid spans 170 px.
-				int gridYDivisions = width / div;
+				int xGridStep = width / div;
 				for(i=0; i<=div; ++i)
 				{
-					int sx = (int)left + i * gridYDivisions;
-					g.DrawLine(penGrid, sx, (int)top, sx, bottom);
+					int sx = left + i * xGridStep;
+					g.DrawLine(penGrid, sx, top, sx, bottom);
 					string s = Convert.ToString(xGridStart + (xGridEnd - xGridStart) * i / div);
 					SizeF size = g.MeasureString(s, fontAxis);
 					// The label is centred on the line and starts half a text height below the
 					// frame.
 					g.DrawString(s, fontAxis, brushAxis, sx - size.Width/2, bottom + size.Height/2);
 				}
-				int gridVerticalX = gridYDivisions * div;
+				int gridWidth = xGridStep * div;
 				// Horizontal lines
 				div = Convert.ToInt32((yGridEnd - yGridStart) / yGridDivisions);
 				if(div == 0)
 					div = 1;
 
-				int gridXDivisions = height / div;
+				int yGridStep = height / div;
 				for(i=0; i<=div; ++i)
 				{
 					// Screen Y grows downward, so the lines are stepped up from the bottom border.
-					int sy = (int)bottom - i * gridXDivisions;
-					g.DrawLine(penGrid, (int)left, sy, right, sy);
+					int sy = bottom - i * yGridStep;
+					g.DrawLine(penGrid, left, sy, right, sy);
 					string s = Convert.ToString(yGridStart + (yGridEnd - yGridStart) * i / div);
 					SizeF size = g.MeasureString(s, fontAxis);
 					// The label is right-aligned against the frame with a gap of a quarter of the
 					// text height.
 					g.DrawString(s, fontAxis, brushAxis, left - size.Width - size.Height/4, sy - size.Height/2);
 				}
-				int gridHorizontalY = gridXDivisions * div;
+				int gridHeight = yGridStep * div;
 				// Draw axis
-				g.DrawRectangle(penAxis, (int)left, (int)top, width, height);
-				height = gridHorizontalY;
-				width = gridVerticalX;
+				g.DrawRectangle(penAxis, left, top, width, height);
+				height = gridHeight;
+				width = gridWidth;
 
 
 				int dataPoints = 0;
@@ -402,7 +401,7 @@ namespace AFEval.Common
 
 				}
 				System.Drawing.Point[] points = new System.Drawing.Point[dataPoints];
-				System.Drawing.Point tempPoint = new System.Drawing.Point((int)left,(int)bottom);
+				System.Drawing.Point lastPoint = new System.Drawing.Point(left,bottom);
 				int k = 0;
 				for(i=0; i<points.Length; i+=2)
 				{
@@ -417,13 +416,13 @@ namespace AFEval.Common
 						points[i].Y = Convert.ToInt32(bottom - (Plots[0].YData[k]-yGridStart)/(yGridEnd-yGridStart) * height);
 						points[i+1].X = Convert.ToInt32(left + (k+1-xGridStart)/(xGridEnd-xGridStart) * width);
 						points[i+1].Y = Convert.ToInt32(bottom - (Plots[0].YData[k]-yGridStart)/(yGridEnd-yGridStart) * height); 
-						tempPoint = points[i];
+						lastPoint = points[i];
 					}
 						catch(Exception)
 					{
 							// A failed write reuses the last good point. Before any success this
 							// is the bottom-left corner of the grid.
-							points[i]=tempPoint;
+							points[i]=lastPoint;
 					}
 	
 					}
