@@ -172,7 +172,6 @@ namespace AFEval
 
             bool wv5BoardFound = false;
             bool dutBoardFound = false;
-            string fileversion=new string(' ',256);
 
             wvdll.EnableWV5IO = true;
 
@@ -280,7 +279,7 @@ namespace AFEval
                         {
                             wvdll.ReadDUTEEPROM();
 
-                            //Start communication ferom USB "Operation Mode"
+                            //Start communication from USB "Operation Mode"
                             wvdll.EnableWV5IO = true;
                             wvdll.FPGALoadedOK = true;
 
@@ -527,7 +526,6 @@ namespace AFEval
             {
                 currentNode = new TreeNode(pluginInstance.Instance.Name);
                 treeView_AvailableDevices.Nodes.Add(currentNode);
-                currentNode = null;
             }
         }
 
@@ -618,7 +616,7 @@ namespace AFEval
             bool result = false;
             //Read Device Definition xml
             Global.ParentForm.Cursor = Cursors.AppStarting;
-            string DevicePath = Application.StartupPath.ToString();
+            string DevicePath = Application.StartupPath;
             bool fileExist = false;
 
             // For example, device "AB12" reads "<startup folder>\def\AB12.xml".
